@@ -1,0 +1,8 @@
+namespace PWA.Shared;
+
+/// <summary>
+/// Has no members.
+/// </summary>
+public class Enums
+{
+}

@@ -1,0 +1,21 @@
+namespace PWA.Shared;
+
+public class SalarySummaryDTO
+{
+    /// <summary>
+    /// One row per salary code with its amount and total work time.
+    /// </summary>
+    public List<SalarySummaryListDTO> SalarySummaryList { get; set; }
+    public string ReportName { get; set; }
+
+    public class SalarySummaryListDTO
+    {
+        public int SalaryCode { get; set; }
+        public string Description { get; set; }
+        /// <summary>
+        /// Amount is a float, so large or fractional amounts may round.
+        /// </summary>
+        public float Amount { get; set; }
+        public double TotalWorkTime { get; set; }
+    }
+}
