@@ -13,9 +13,9 @@ public class SalarySummaryDTO
         public int SalaryCode { get; set; }
         public string Description { get; set; }
         /// <summary>
-        /// Amount is a float, so large or fractional amounts may round.
+        /// Amount is a decimal, so large or fractional amounts keep their cents.
         /// </summary>
-        public float Amount { get; set; }
+        public decimal Amount { get; set; }
         public double TotalWorkTime { get; set; }
     }
 }

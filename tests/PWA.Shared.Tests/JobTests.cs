@@ -1,5 +1,6 @@
 using System.ComponentModel.DataAnnotations;
 using System.Globalization;
+using System.Text.Json;
 using Xunit;
 
 namespace PWA.Shared.Tests;
@@ -123,6 +124,14 @@ public class JobTests
             new[] { record.UrlActive, record.UrlPrev, record.UrlNext,
                     record.UrlPrevStandby, record.UrlNextStandby, record.UrlPrevEmergency, record.UrlNextEmergency,
                     project.UrlActive, project.UrlPrev, project.UrlNext });
+    }
+
+    [Fact]
+    public void SalaryAmountKeepsItsCentsThroughJson()
+    {
+        var summary = JsonSerializer.Deserialize<SalarySummaryDTO.SalarySummaryListDTO>("{\"Amount\":1234567.89}")!;
+
+        Assert.Contains("\"Amount\":1234567.89,", JsonSerializer.Serialize(summary));
     }
 
     [Fact]
