@@ -55,14 +55,14 @@ public class DynamicValidationAttribute : ValidationAttribute
 
     private string getPropertyValue(string propertyName, ValidationContext context)
     {        
-        PropertyInfo pageProperty = context.ObjectType.GetProperty(propertyName);
+        PropertyInfo propertyInfo = context.ObjectType.GetProperty(propertyName);
 
-        if (pageProperty != null)
+        if (propertyInfo != null)
         {
-            var pagePropVal = pageProperty.GetValue(context.ObjectInstance, null);
-            if (pagePropVal != null)
+            var propertyValue = propertyInfo.GetValue(context.ObjectInstance, null);
+            if (propertyValue != null)
             {
-                return pagePropVal.ToString();
+                return propertyValue.ToString();
             }
         }
 

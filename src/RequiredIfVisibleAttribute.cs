@@ -26,11 +26,11 @@ public class RequiredIfVisibleAttribute : ValidationAttribute
             if (isAbsenceProperty != null && absenceTimeRecordDetailProperty != null)
             {
                 var absenceTimeRecordDetailValue = absenceTimeRecordDetailProperty.GetValue(context.ObjectInstance, null);
-                var isAbsenceTypeVal = isAbsenceProperty.GetValue(context.ObjectInstance, null);
+                var isAbsenceValue = isAbsenceProperty.GetValue(context.ObjectInstance, null);
 
                 // Convert turns a null into false or 0; the inner Required check rejects null and
                 // whitespace-only strings.
-                if (Convert.ToBoolean(isAbsenceTypeVal) 
+                if (Convert.ToBoolean(isAbsenceValue) 
                         && Convert.ToInt32(absenceTimeRecordDetailValue) == 0 
                         && !_innerAttribute.IsValid(value))
                 {
