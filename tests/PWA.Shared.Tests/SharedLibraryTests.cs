@@ -6,10 +6,10 @@ using Xunit;
 namespace PWA.Shared.Tests;
 
 /// <summary>
-/// One test for each job in ../shared/JOBS.md, with the branches its rule rests on; models are
-/// validated as the app's forms do.
+/// Tests of the validation attributes, navigation urls, salary amounts, EnumService and
+/// ResourceHelper, with the branches each rule rests on; models are validated as the app's forms do.
 /// </summary>
-public class JobTests
+public class SharedLibraryTests
 {
     /// <summary>
     /// A caller's own model for RequiredIf and RequiredIfVisible, which no DTO carries.
